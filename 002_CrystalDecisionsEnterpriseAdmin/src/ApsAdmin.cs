@@ -7,6 +7,8 @@ namespace CrystalDecisions.Enterprise.Admin
 
 	public partial class ApsAdmin : System.MarshalByRefObject, System.IDisposable
 	{
+		private __ISInfoAdmin m_Impl;
+
 		/// <summary>
 		/// Exposes the raw COM interface to other types in this assembly; it returns null after
 		/// Dispose.

@@ -82,7 +82,7 @@ namespace ProjectMigrator
 				}
 			}
 
-			return sDirPath;
+			return Path.GetFullPath( sDirPath );
 		}
 
 		#endregion
@@ -875,10 +875,7 @@ namespace ProjectMigrator
 									if ( gacPathMatch.Success )
 									{
 										textEdit.m_sOldText = gacPathMatch.Value;
-										// This reuses the quoted assembly string constant rather
-										// than a gac path constant, so the text written here
-										// differs in form from the other gac replacements.
-										textEdit.m_sNewText = NEWTEXT_CRVSPACKAGELIB;
+										textEdit.m_sNewText = NEWTEXT_GACPATH_CRVSPACKAGELIB;
 									}
 									else
 									{
