@@ -13,11 +13,6 @@ namespace CrystalDecisions.Enterprise.Admin
 	{
 		private ISStringEnum m_Impl;
 
-		internal ISStringEnum Interface
-		{
-			get { return m_Impl; }
-		}
-
 		internal Strings(ISStringEnum impl)
 		{
 			m_Impl = impl;
