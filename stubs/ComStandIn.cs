@@ -68,10 +68,6 @@ namespace Stubs
 					ret = new ComStandIn((ICollection)ret).GetTransparentProxy();
 				}
 			}
-			else
-			{
-				return new ReturnMessage(new NotSupportedException(call.MethodName), call);
-			}
 			if (ret == null && returnType.IsValueType && returnType != typeof(void))
 			{
 				ret = Activator.CreateInstance(returnType);
