@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using ProjectMigrator;
 using Xunit;
 
@@ -18,7 +19,7 @@ public class ProjectMigratorTests : IDisposable
 	public ProjectMigratorTests()
 	{
 		Directory.CreateDirectory(m_Root);
-		// No VSWebCache folder under it, so CleanVsWebCache asks nothing.
+		// No VSWebCache folder under it unless a test makes one, so CleanVsWebCache asks nothing.
 		Environment.SetEnvironmentVariable("USERPROFILE", m_Root);
 		MainClass.sm_bAllFilesAreUnicode = false;
 	}
@@ -70,7 +71,9 @@ public class ProjectMigratorTests : IDisposable
 	[Fact]
 	public void MigratesEveryFileKindInTheFolderTreeAndListsWhatChanged()
 	{
-		string aspx = Write("web/WebForm1.aspx", "<%@ Register TagPrefix=\"cr\" Assembly=\"CrystalDecisions.Web" + OLD + "\" %>");
+		string aspx = Write("web/WebForm1.aspx", "");
+		// Saved as UTF-16 with a byte order mark, and so written back.
+		File.WriteAllText(aspx, "<%@ Register TagPrefix=\"cr\" Assembly=\"CrystalDecisions.Web" + OLD + "\" %>", Encoding.Unicode);
 		string config = Write("web/web.config", "<assemblies><add assembly=\"CrystalDecisions.Shared" + OLD + "\"/></assemblies>");
 		string csproj = Write("web/web.csproj", Reference("CrystalEnterpriseLib", PF1 + "CrystalEnterpriseLib.dll")
 			+ "<File Generator = \"CrystalDecisions.VSShell.CodeGen.ReportCodeGenerator\" />");
@@ -79,21 +82,29 @@ public class ProjectMigratorTests : IDisposable
 		string vjsproj = Write("web/sub/lib.vjsproj", "<File Generator = \"CrystalDecisions.VSShell.CodeGen.ReportCodeGenerator\" />");
 		string plain = Write("web/sub/Plain.aspx", "<%@ Page language=\"c#\" %>");
 		File.SetAttributes(csproj, FileAttributes.ReadOnly);
+		string cache = Path.Combine(m_Root, "VSWebCache", Environment.MachineName);
+		Write(Path.Combine(cache, "web", "a.txt"), "");
+		Write(Path.Combine(cache, "other", "b.txt"), "");
 
 		string cwd = Environment.CurrentDirectory;
 		Environment.CurrentDirectory = m_Root;
 		ArrayList modified;
+		// Answers Yes when asked to delete the cache folder.
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += delegate { if (Application.OpenForms.Count > 0) Application.OpenForms[0].DialogResult = DialogResult.Yes; };
+		timer.Start();
 		try
 		{
-			modified = Migrator.Run("web");
+			modified = Migrator.Run("web" + Path.DirectorySeparatorChar);
 		}
 		finally
 		{
+			timer.Stop();
 			Environment.CurrentDirectory = cwd;
 		}
 
 		Assert.Equal(new object[] { aspx, config, csproj, user, vbproj, vjsproj }, modified.ToArray());
-		Assert.Equal("<%@ Register TagPrefix=\"cr\" Assembly=\"CrystalDecisions.Web" + NEW + "\" %>", File.ReadAllText(aspx));
+		Assert.Equal(Encoding.Unicode.GetBytes("\uFEFF<%@ Register TagPrefix=\"cr\" Assembly=\"CrystalDecisions.Web" + NEW + "\" %>"), File.ReadAllBytes(aspx));
 		Assert.Equal("<assemblies><add assembly=\"CrystalDecisions.Shared" + NEW + "\"/></assemblies>", File.ReadAllText(config));
 		Assert.Equal(Reference("CrystalDecisions.Enterprise.Framework", PF2 + "CrystalDecisions.Enterprise.Framework.dll")
 			+ "<File Generator = \"CrystalDecisions.VSDesigner.CodeGen.ReportCodeGenerator\" />", File.ReadAllText(csproj));
@@ -106,6 +117,9 @@ public class ProjectMigratorTests : IDisposable
 		Assert.Contains("CrystalEnterpriseLib", File.ReadAllText(csproj + ".backup1"));
 		Assert.Equal((FileAttributes)0, File.GetAttributes(csproj) & FileAttributes.ReadOnly);
 		Assert.False(File.Exists(plain + ".backup"));
+		// Only this project's cache folder is deleted, though the folder was given with a trailing separator.
+		Assert.False(Directory.Exists(Path.Combine(cache, "web")));
+		Assert.True(Directory.Exists(Path.Combine(cache, "other")));
 	}
 
 	[Fact]

@@ -1075,8 +1075,9 @@ namespace ProjectMigrator
 
 		/// <summary>
 		/// The /unicode switch forces UTF-8 for every file; without it only files named web.config
-		/// are UTF-8 and all others use the system ANSI code page. The same encoding is used for
-		/// reading and writing, so a file is saved in the encoding it was read with.
+		/// are UTF-8 and all others use the system ANSI code page. A byte order mark in the file
+		/// overrides it, both when reading and when writing, so a file is saved in the encoding it
+		/// was read with.
 		/// </summary>
 		protected static Encoding GetEncodingForFile( string sFilePath )
 		{
@@ -1160,7 +1161,13 @@ namespace ProjectMigrator
 				File.SetAttributes( sFilePath, origFileAttributes & ~FileAttributes.ReadOnly );
 			}
 			
-			Encoding encoding = GetEncodingForFile( sFilePath );
+			// The file is written back in the encoding it was read with, byte order mark included.
+			Encoding encoding;
+			using ( StreamReader inFile = new StreamReader( sFilePath, GetEncodingForFile( sFilePath ), true ) )
+			{
+				inFile.Peek();
+				encoding = inFile.CurrentEncoding;
+			}
 			using( StreamWriter outFile = new StreamWriter( sFilePath, false, encoding ) )
 			{
 				outFile.Write( sbFileContents.ToString() );
@@ -1220,7 +1227,7 @@ namespace ProjectMigrator
 		/// </summary>
 		protected static void CleanVsWebCache( string sDirPath )
 		{
-			string sProjectName = Path.GetFileName(sDirPath);
+			string sProjectName = Path.GetFileName(sDirPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
 
 			string sUserProfilePath = Environment.GetEnvironmentVariable("USERPROFILE");
 			string sVsWebCachePath = Path.Combine(sUserProfilePath, "VSWebCache");
