@@ -5,8 +5,6 @@ namespace CrystalDecisions.Enterprise.Report {
   using System.Runtime.CompilerServices;
   using System.Runtime.InteropServices;
 
-  // Type: CrystalDecisions.Enterprise.Report.ISProcessingExtensions
-
   [Guid("91303652-65AD-4794-9D81-D25E9430A84D"), ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
   internal interface ISProcessingExtensions : IEnumerable {
     /// <summary>
@@ -14,13 +12,13 @@ namespace CrystalDecisions.Enterprise.Report {
     /// occupies one slot, so removing or reordering them shifts every later member onto the wrong
     /// native function.
     /// </summary>
-    [TypeLibFunc((short)0x41), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010000)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010000)]
     void ReservedMethod1();
-    [TypeLibFunc((short)0x41), DispId(0x60010001), MethodImpl(MethodImplOptions.InternalCall)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), DispId(0x60010001), MethodImpl(MethodImplOptions.InternalCall)]
     void ReservedMethod2();
-    [DispId(0x60010002), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short)0x41)]
+    [DispId(0x60010002), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
     void ReservedMethod3();
-    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010003), TypeLibFunc((short)0x41)]
+    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010003), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
     void ReservedMethod4();
 
     /// <summary>
@@ -41,7 +39,7 @@ namespace CrystalDecisions.Enterprise.Report {
     /// IEnumVARIANT so C# foreach works. Changing the DispId breaks enumeration from script and
     /// late-bound callers.
     /// </summary>
-    [DispId(-4), TypeLibFunc((short)0x41), MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(-4), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalCookie="", MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.3300.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     IEnumerator GetEnumerator();
     /// <summary>
@@ -57,8 +55,6 @@ namespace CrystalDecisions.Enterprise.Report {
     void Delete([In, MarshalAs(UnmanagedType.Struct)] object Index);
   }
 
-  // Type: CrystalDecisions.Enterprise.Report.ISReport
-
   [Guid("D020E880-D41A-11D3-809E-00902775D67E"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), ComImport]
   internal interface ISReport : ISSupportReportParameters {
     /// <summary>
@@ -70,8 +66,6 @@ namespace CrystalDecisions.Enterprise.Report {
     [MethodImpl(MethodImplOptions.InternalCall), DispId(77)]
     void QueryRepositoryOptions();
   }
-
-  // Type: CrystalDecisions.Enterprise.Report.ISReportAlert
 
   [Guid("96640858-7FBB-4935-9390-01339211F6C8"), ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
   internal interface ISReportAlert {
@@ -88,21 +82,19 @@ namespace CrystalDecisions.Enterprise.Report {
     int AlertSetSize { [MethodImpl(MethodImplOptions.InternalCall), DispId(62)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(62)] [param: In] set; }
   }
 
-  // Type: CrystalDecisions.Enterprise.Report.ISReportAlerts
-
   [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("C03A6534-8789-40B0-9FA5-0274AA8643D7"), ComImport]
   internal interface ISReportAlerts : IEnumerable {
     /// <summary>
     /// Same as the other collection: these four hidden slots must stay, in this order, ahead of
     /// Count so the vtable offsets match the type library.
     /// </summary>
-    [TypeLibFunc((short)0x41), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010000)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010000)]
     void ReservedMethod1();
-    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010001), TypeLibFunc((short)0x41)]
+    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010001), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
     void ReservedMethod2();
-    [TypeLibFunc((short)0x41), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010002)]
+    [TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010002)]
     void ReservedMethod3();
-    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010003), TypeLibFunc((short)0x41)]
+    [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60010003), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
     void ReservedMethod4();
 
     [DispId(0x60010004)]
@@ -115,10 +107,10 @@ namespace CrystalDecisions.Enterprise.Report {
     ISReportAlert this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.Interface)] get; }
 
     /// <summary>
-    /// Unlike the processing-extension collection, this enumerator is marked only restricted (flag
-    /// 1), not hidden, but the DispId and marshaler must still stay -4 and the EnumVariant wrapper.
+    /// Unlike the processing-extension collection, this enumerator is marked only restricted, not
+    /// hidden, but the DispId and marshaler must still stay -4 and the EnumVariant wrapper.
     /// </summary>
-    [DispId(-4), TypeLibFunc((short)1), MethodImpl(MethodImplOptions.InternalCall)]
+    [DispId(-4), TypeLibFunc(TypeLibFuncFlags.FRestricted), MethodImpl(MethodImplOptions.InternalCall)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalCookie="", MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.3300.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     IEnumerator GetEnumerator();
     /// <summary>
@@ -127,8 +119,6 @@ namespace CrystalDecisions.Enterprise.Report {
     [DispId(61)]
     string Body { [MethodImpl(MethodImplOptions.InternalCall), DispId(61)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(61)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
   }
-
-  // Type: CrystalDecisions.Enterprise.Report.ISReportFormatOptions
 
   [Guid("E0AC29F1-6F96-11D3-802F-00A0C9DA514D"), ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
   internal interface ISReportFormatOptions {
@@ -154,8 +144,6 @@ namespace CrystalDecisions.Enterprise.Report {
     [DispId(92)]
     ISRichTextFormat RichTextFormat { [MethodImpl(MethodImplOptions.InternalCall), DispId(92)] [return: MarshalAs(UnmanagedType.Interface)] get; }
   }
-
-  // Type: CrystalDecisions.Enterprise.Report.ISReportLogon
 
   [Guid("9E295D81-5B0E-11D3-A5F8-00A0C9A40F1D"), ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
   internal interface ISReportLogon {

@@ -8,7 +8,7 @@ namespace CrystalDecisions.Enterprise.Report
 	/// COM interface imported as-is; members must keep their declared order because the runtime
 	/// binds them by vtable slot, not by name.
 	/// </summary>
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("92F52360-6A34-11D3-8029-00A0C9DA514D")]
 	[ComImport]
 	internal interface ISReportLogons : System.Collections.IEnumerable
@@ -19,22 +19,22 @@ namespace CrystalDecisions.Enterprise.Report
 		/// </summary>
 		[DispId(1610743808)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved1();
 
 		[DispId(1610743809)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved2();
 
 		[DispId(1610743810)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved3();
 
 		[DispId(1610743811)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved4();
 
 		[DispId(1610743812)]
@@ -62,7 +62,7 @@ namespace CrystalDecisions.Enterprise.Report
 		/// DispId -4 is the COM enumeration member; the custom marshaler wraps the native
 		/// IEnumVARIANT so foreach works on this collection.
 		/// </summary>
-		[TypeLibFunc(1)]
+		[TypeLibFunc(TypeLibFuncFlags.FRestricted)]
 		[DispId(-4)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]

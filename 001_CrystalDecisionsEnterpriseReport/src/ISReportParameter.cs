@@ -7,7 +7,7 @@ namespace CrystalDecisions.Enterprise.Report
 	/// Vtable-bound COM interface: declaration order, not DispId, picks the native slot, so members
 	/// must not be reordered, added or removed.
 	/// </summary>
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport]
 	[Guid("E43FFF00-55BC-11D3-A5F8-00A0C9A40F1D")]
 	internal interface ISReportParameter
@@ -53,12 +53,12 @@ namespace CrystalDecisions.Enterprise.Report
 		/// </summary>
 		[DispId(20)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved1();
 
 		[DispId(20)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved2();
 
 		[DispId(21)]
@@ -209,7 +209,7 @@ namespace CrystalDecisions.Enterprise.Report
 		/// </summary>
 		[DispId(40)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved3();
 
 		[DispId(41)]
@@ -244,7 +244,7 @@ namespace CrystalDecisions.Enterprise.Report
 		/// </summary>
 		[DispId(29)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		[TypeLibFunc(65)]
+		[TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
 		void Reserved4();
 
 		/// <summary>

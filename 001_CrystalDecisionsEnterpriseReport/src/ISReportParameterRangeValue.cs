@@ -8,7 +8,7 @@ namespace CrystalDecisions.Enterprise.Report
 	/// inherit base vtable slots; they must stay first and in this order.
 	/// </summary>
 	[Guid("41EF15A0-5683-11D3-A5F8-00A0C9A40F1D")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[ComImport]
 	internal interface ISReportParameterRangeValue : ISReportParameterValue
 	{

@@ -7,7 +7,7 @@ namespace CrystalDecisions.Enterprise.Report
 	/// Base members are repeated first because an imported COM interface must list its full vtable;
 	/// only Value, Description and ShowDescriptionOnly are its own.
 	/// </summary>
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("4C1965F0-5683-11D3-A5F8-00A0C9A40F1D")]
 	[ComImport]
 	internal interface ISReportParameterSingleValue : ISReportParameterValue

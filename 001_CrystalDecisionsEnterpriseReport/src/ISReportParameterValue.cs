@@ -7,7 +7,7 @@ namespace CrystalDecisions.Enterprise.Report
 	/// Common base for single and range values; derived interfaces repeat these six members in the
 	/// same order to keep their vtables aligned.
 	/// </summary>
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("561F09C0-5683-11D3-A5F8-00A0C9A40F1D")]
 	[ComImport]
 	internal interface ISReportParameterValue
