@@ -3,52 +3,47 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 namespace CrystalDecisions.Enterprise.Admin
 {
-	using __ISInfoAdmin = CrystalDecisions.Enterprise.Admin.ISInfoAdmin;
-
 	public partial class ApsAdmin : System.MarshalByRefObject, System.IDisposable
 	{
-		private __ISInfoAdmin m_Impl;
+		private ISInfoAdmin m_Impl;
 
 		/// <summary>
 		/// Exposes the raw COM interface to other types in this assembly; it returns null after
 		/// Dispose.
 		/// </summary>
-		internal __ISInfoAdmin Interface
+		internal ISInfoAdmin Interface
 		{
 			get
 			{
-				__ISInfoAdmin ret = m_Impl;
-				return ret;
+				return m_Impl;
 			}
 		}
-        /// <summary>
-        /// Takes the COM object held by the desktop ServerAdmin wrapper; the cast throws
-        /// InvalidCastException if that object does not implement ISInfoAdmin. Both wrappers then
-        /// share one runtime callable wrapper, so disposing this instance also releases it for the
-        /// ServerAdmin.
-        /// </summary>
-        public ApsAdmin(CrystalDecisions.Enterprise.Desktop.ServerAdmin existingObject)
-        {
-			
-          m_Impl = (__ISInfoAdmin)(object) existingObject.Interface;
-        }
+		/// <summary>
+		/// Takes the COM object held by the desktop ServerAdmin wrapper; the cast throws
+		/// InvalidCastException if that object does not implement ISInfoAdmin. Both wrappers then
+		/// share one runtime callable wrapper, so disposing this instance also releases it for the
+		/// ServerAdmin.
+		/// </summary>
+		public ApsAdmin(CrystalDecisions.Enterprise.Desktop.ServerAdmin existingObject)
+		{
+			m_Impl = (ISInfoAdmin)existingObject.Interface;
+		}
 
 		/// <summary>
 		/// Explicit conversion that always builds a new wrapper around the same COM object, so two
 		/// conversions yield two instances that must each not be disposed while the other is still
 		/// in use.
 		/// </summary>
-		public static explicit operator ApsAdmin(CrystalDecisions.Enterprise.Desktop.ServerAdmin existingObject) 
-		{ApsAdmin retobj = new ApsAdmin(existingObject);
-			return retobj;
+		public static explicit operator ApsAdmin(CrystalDecisions.Enterprise.Desktop.ServerAdmin existingObject)
+		{
+			return new ApsAdmin(existingObject);
 		}
 		/// <summary>
 		/// Wraps an interface already obtained inside this assembly; ownership passes to this
 		/// instance, which releases it on Dispose.
 		/// </summary>
-		internal ApsAdmin(__ISInfoAdmin impl)
+		internal ApsAdmin(ISInfoAdmin impl)
 		{
-			
 			m_Impl = impl;
 		}
 		/// <summary>
@@ -58,7 +53,6 @@ namespace CrystalDecisions.Enterprise.Admin
 		/// </summary>
 		public void Dispose()
 		{
-			
 			if (m_Impl != null) 
 			{
 				// ReleaseComObject decrements the wrapper's reference count; other managed holders
@@ -76,8 +70,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				Strings ret = new Strings(m_Impl.ClusterMembers);
-				return ret;
+				return new Strings(m_Impl.ClusterMembers);
 			}
 		} 
 
@@ -89,8 +82,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.FailedJobs;
-				return ret;
+				return m_Impl.FailedJobs;
 			}
 		} 
 
@@ -98,8 +90,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.PendingJobs;
-				return ret;
+				return m_Impl.PendingJobs;
 			}
 		} 
 
@@ -107,8 +98,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.RunningJobs;
-				return ret;
+				return m_Impl.RunningJobs;
 			}
 		} 
 
@@ -116,8 +106,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.SuccessJobs;
-				return ret;
+				return m_Impl.SuccessJobs;
 			}
 		} 
 
@@ -125,8 +114,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.WaitingJobs;
-				return ret;
+				return m_Impl.WaitingJobs;
 			}
 		} 
 
@@ -134,8 +122,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.LicensesConcurrent;
-				return ret;
+				return m_Impl.LicensesConcurrent;
 			}
 		} 
 
@@ -143,8 +130,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.LicensesDesigners;
-				return ret;
+				return m_Impl.LicensesDesigners;
 			}
 		} 
 
@@ -152,8 +138,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.LicensesNamedUsers;
-				return ret;
+				return m_Impl.LicensesNamedUsers;
 			}
 		} 
 
@@ -161,8 +146,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.LicensesProcessors;
-				return ret;
+				return m_Impl.LicensesProcessors;
 			}
 		} 
 
@@ -174,8 +158,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSBuildDate;
-				return ret;
+				return m_Impl.APSBuildDate;
 			}
 		} 
 
@@ -183,8 +166,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSDatabaseName;
-				return ret;
+				return m_Impl.APSDatabaseName;
 			}
 		} 
 
@@ -192,8 +174,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSDatabaseServerName;
-				return ret;
+				return m_Impl.APSDatabaseServerName;
 			}
 		} 
 
@@ -201,8 +182,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSDatabaseUserName;
-				return ret;
+				return m_Impl.APSDatabaseUserName;
 			}
 		} 
 
@@ -210,8 +190,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSDataSourceName;
-				return ret;
+				return m_Impl.APSDataSourceName;
 			}
 		} 
 
@@ -219,8 +198,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSPrivateBuildNumber;
-				return ret;
+				return m_Impl.APSPrivateBuildNumber;
 			}
 		} 
 
@@ -228,8 +206,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSProductVersion;
-				return ret;
+				return m_Impl.APSProductVersion;
 			}
 		} 
 
@@ -237,8 +214,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				string ret = m_Impl.APSResourceVersion;
-				return ret;
+				return m_Impl.APSResourceVersion;
 			}
 		} 
 
@@ -250,8 +226,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.UserConnectedConcurrent;
-				return ret;
+				return m_Impl.UserConnectedConcurrent;
 			}
 		} 
 
@@ -259,8 +234,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.UserConnectedNamedUsers;
-				return ret;
+				return m_Impl.UserConnectedNamedUsers;
 			}
 		} 
 
@@ -268,8 +242,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.UserExistingConcurrent;
-				return ret;
+				return m_Impl.UserExistingConcurrent;
 			}
 		} 
 
@@ -277,8 +250,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.UserExistingNamedUsers;
-				return ret;
+				return m_Impl.UserExistingNamedUsers;
 			}
 		} 
 
@@ -286,8 +258,7 @@ namespace CrystalDecisions.Enterprise.Admin
 		{
 			get
 			{
-				int ret = m_Impl.UserTokenConnections;
-				return ret;
+				return m_Impl.UserTokenConnections;
 			}
 		}		
 }
